@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.AspNetCore.StaticFiles;
 using WebMarkupMin.Core;
+using WebMarkupMin.AspNetCoreLatest;
 using Microsoft.Extensions.Configuration;
 using CalleLio.Utilities;
 using Microsoft.AspNetCore.ResponseCompression;
@@ -45,7 +46,7 @@ namespace CalleLio {
                     options.MinificationSettings.RemoveHttpProtocolFromAttributes = true;
                     options.MinificationSettings.RemoveHttpsProtocolFromAttributes = true;
                 });
-            services.AddMvc ();
+            services.AddMvc (options => options.EnableEndpointRouting = false);
         }
 
         // This method gets called by the runtime. Use this method to configure the HTTP request pipeline.

@@ -85,14 +85,14 @@ namespace CalleLio.Controllers
             if (data == null)
             {
                 string path = $"{_environment.WebRootPath}{Path.DirectorySeparatorChar}data{Path.DirectorySeparatorChar}portfolio.json";
-                if (!File.Exists(path))
+                if (!System.IO.File.Exists(path))
                 {
                     // A missing file is not cached, so every request checks the disk again until
                     // the file appears.
                     return null;
                 }
 
-                data = await File.ReadAllTextAsync(path);
+                data = await System.IO.File.ReadAllTextAsync(path);
                 CacheHelper.SetItem(_memoryCache, "PortfolioData", data);
             }
 
