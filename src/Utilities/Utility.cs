@@ -37,7 +37,7 @@ namespace CalleLio.Utilities {
             }
             // The date is formatted MMddyyyy, so 5 March 2024 writes log_03052024.txt; removing
             // "/" guards against cultures whose date format inserts separators.
-            var logFilePath = $"{logDirectory}log_{ DateTime.Now:MMddyyyy}.txt".Replace ("/", "");
+            var logFilePath = $"{logDirectory}log_{ DateTime.Now.ToString ("MMddyyyy").Replace ("/", "")}.txt";
             if (!File.Exists (logFilePath)) {
                 File.Create (logFilePath).Dispose ();
             }
