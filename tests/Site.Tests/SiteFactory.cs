@@ -1,3 +1,4 @@
+using System.IO;
 using CalleLio;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
@@ -13,6 +14,18 @@ namespace Site.Tests {
     public class SiteFactory : WebApplicationFactory<Startup> {
         protected override void ConfigureWebHost (IWebHostBuilder builder) {
             builder.UseEnvironment ("Production");
+        }
+
+        /// <summary>
+        /// The same host over a web root of the test's own, holding data/portfolio.json when json is given.
+        /// </summary>
+        public WebApplicationFactory<Startup> WithPortfolioData (string json) {
+            var webRoot = Directory.CreateTempSubdirectory ().FullName;
+            if (json != null) {
+                Directory.CreateDirectory (Path.Combine (webRoot, "data"));
+                File.WriteAllText (Path.Combine (webRoot, "data", "portfolio.json"), json);
+            }
+            return WithWebHostBuilder (builder => builder.UseWebRoot (webRoot));
         }
     }
 }
