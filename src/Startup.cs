@@ -59,6 +59,10 @@ namespace CalleLio {
                 app.UseExceptionHandler ("/error/500");
                 app.UseHsts ();
             }
+            // Error statuses re-execute as /error/{code}, which ErrorController renders, keeping
+            // the status.
+            app.UseStatusCodePagesWithReExecute ("/error/{0}");
+            app.UseRewriter (new RewriteOptions ().Add (new RedirectToWwwRule ()));
 
             app.UseStaticFiles (new StaticFileOptions () {
                 OnPrepareResponse = ctx => {
@@ -125,8 +129,9 @@ namespace CalleLio {
                 var host = new HostString ("www." + request.Host.Value);
                 var absoluteUrl = Microsoft.AspNetCore.Http.Extensions.UriHelper.BuildAbsolute (request.Scheme, host, request.PathBase, request.Path, request.QueryString);
                 var response = context.HttpContext.Response;
+                // A permanent redirect, so browsers follow the Location header.
+                response.StatusCode = StatusCodes.Status301MovedPermanently;
                 response.Headers["Location"] = absoluteUrl;
-                // Only a Location header is set here; the status code is left unchanged.
                 context.Result = RuleResult.EndResponse;
             }
         }

@@ -9,7 +9,6 @@ namespace CalleLio.Controllers {
     /// Renders the 404 view for any numeric error code, including 500 from the exception handler.
     /// </summary>
     public class ErrorController : Controller {
-        [HttpGet]
         [Route ("error/{id}")]
         public IActionResult Index (int id) {
             return View (Constants.ViewError404);

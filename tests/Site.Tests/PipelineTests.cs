@@ -1,3 +1,6 @@
+using System.IO;
+using System.IO.Compression;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -15,6 +18,19 @@ namespace Site.Tests {
 
             Assert.Equal (200, (int) response.StatusCode);
             Assert.Equal ("public,max-age=86400", response.Headers.CacheControl.ToString ().Replace (", ", ","));
+        }
+
+        [Fact]
+        public async Task PagesAreCachedCompressedAndMinified () {
+            var request = new HttpRequestMessage (HttpMethod.Get, "/about");
+            request.Headers.Add ("Accept-Encoding", "gzip");
+
+            var response = await _factory.CreateClient ().SendAsync (request);
+
+            Assert.Equal ("public, max-age=20", response.Headers.CacheControl.ToString ());
+            Assert.Equal ("gzip", Assert.Single (response.Content.Headers.ContentEncoding));
+            using var html = new StreamReader (new GZipStream (await response.Content.ReadAsStreamAsync (), CompressionMode.Decompress));
+            Assert.StartsWith ("<!DOCTYPE html><html lang=en><head><meta charset=utf-8>", await html.ReadToEndAsync ());
         }
     }
 }
