@@ -105,6 +105,7 @@ namespace CalleLio {
             AppSettings.SmtpHost = section.GetValue<string> ("SmtpHost");
             AppSettings.SmtpPort = section.GetValue<int> ("SmtpPort");
             AppSettings.SendGridKey = section.GetValue<string> ("SendGridKey");
+            AppSettings.SendGridHost = section.GetValue<string> ("SendGridHost");
         }
 
 

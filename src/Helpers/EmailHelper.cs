@@ -10,8 +10,9 @@ namespace CalleLio.Helpers {
     public class EmailHelper {
         private static async Task<Response> SendAsync (SendGridMessage message) {
             // A new client per message; the key is read at call time, so it must be set before
-            // sending.
-            var client = new SendGridClient (AppSettings.SendGridKey);
+            // sending. An empty SendGridHost keeps SendGrid's own host.
+            var host = string.IsNullOrEmpty (AppSettings.SendGridHost) ? null : AppSettings.SendGridHost;
+            var client = new SendGridClient (AppSettings.SendGridKey, host);
             var response = await client.SendEmailAsync (message);
             return response;
         }

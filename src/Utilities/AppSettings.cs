@@ -10,6 +10,7 @@ namespace CalleLio.Utilities {
         public static string SmtpHost { get; set; }
         public static int SmtpPort { get; set; }
         public static string SendGridKey { get; set; }
+        public static string SendGridHost { get; set; }
         public static string SmtpSenderName { get; set; }
         public static string SmtpSenderEmail { get; set; }
     }
