@@ -4,6 +4,7 @@ using System.IO;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
+using CalleLio.Controllers;
 using CalleLio.Utilities;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
@@ -67,6 +68,15 @@ namespace Site.Tests {
             var response = await _factory.CreateClient ().PostAsync ("/home/contact", new FormUrlEncodedContent (new Dictionary<string, string> { ["Name"] = "Ann" }));
 
             Assert.Equal (400, (int) response.StatusCode);
+        }
+
+        [Fact]
+        public void SetResponseJoinsTitleAndContent () {
+            var controller = new HomeController (null);
+
+            controller.SetResponse ("Thanks", "We got your message");
+
+            Assert.Equal ("Thanks|We got your message", (string) controller.ViewBag.Response);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.DependencyInjection;
@@ -40,6 +41,21 @@ namespace Site.Tests {
         [Fact]
         public async Task UnknownKeyShowsNotFound () {
             Assert.Contains ("<h1>Page not found</h1>", await _factory.CreateClient ().GetStringAsync ("/portfolio/nope"));
+        }
+
+        [Fact]
+        public async Task DataTextIsCachedOnceFoundAndAMissingFileIsNot () {
+            var factory = _factory.WithPortfolioData (null);
+            var client = factory.CreateClient ();
+            client.DefaultRequestHeaders.CacheControl = new CacheControlHeaderValue { NoCache = true };
+            var data = Path.Combine (factory.Services.GetRequiredService<IWebHostEnvironment> ().WebRootPath, "data");
+
+            Assert.Contains ("<h1>Page not found</h1>", await client.GetStringAsync ("/portfolio"));
+            Directory.CreateDirectory (data);
+            File.WriteAllText (Path.Combine (data, "portfolio.json"), "[]");
+            Assert.Contains ("<h1>Portfolio</h1><ul></ul>", await client.GetStringAsync ("/portfolio"));
+            File.WriteAllText (Path.Combine (data, "portfolio.json"), "[{\"Id\": \"new\", \"Title\": \"New\"}]");
+            Assert.Contains ("<h1>Portfolio</h1><ul></ul>", await client.GetStringAsync ("/portfolio"));
         }
 
         [Theory]
