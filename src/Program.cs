@@ -12,12 +12,12 @@ namespace CalleLio {
         }
 
         /// <summary>
-        /// Detailed errors and captured startup errors make a failed startup show its exception
-        /// instead of a bare process exit.
+        /// Captured startup errors make a failed startup answer with an error page instead of a
+        /// bare process exit; the page shows the exception in the Development environment only.
         /// </summary>
         public static IWebHostBuilder CreateWebHostBuilder (string[] args) =>
             WebHost.CreateDefaultBuilder (args)
-            .UseSetting ("detailedErrors", "true")
+            .UseSetting ("detailedErrors", "false")
             .CaptureStartupErrors (true)
             .UseStartup<Startup> ();
     }

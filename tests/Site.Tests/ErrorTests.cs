@@ -1,6 +1,9 @@
+using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Configuration;
 using Xunit;
 
 namespace Site.Tests {
@@ -28,6 +31,18 @@ namespace Site.Tests {
 
             Assert.Equal (500, (int) response.StatusCode);
             Assert.Contains ("<h1>Page not found</h1>", await response.Content.ReadAsStringAsync ());
+        }
+
+        [Fact]
+        public async Task FailedStartupHidesItsException () {
+            // A MediaVersion that is not a number makes Startup.ConfigureAppSettings throw.
+            var factory = _factory.WithWebHostBuilder (builder => builder.ConfigureAppConfiguration (config =>
+                config.AddInMemoryCollection (new Dictionary<string, string> { ["AppSettings:MediaVersion"] = "x" })));
+
+            var response = await factory.CreateClient ().GetAsync ("/");
+
+            Assert.Equal (500, (int) response.StatusCode);
+            Assert.DoesNotContain ("AppSettings:MediaVersion", await response.Content.ReadAsStringAsync ());
         }
 
         [Theory]
