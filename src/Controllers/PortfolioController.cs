@@ -25,7 +25,7 @@ namespace CalleLio.Controllers
         }
 
         [HttpGet]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public async Task<IActionResult> Index()
         {
             var portfolios = await GetPortfoliosAsync();
@@ -40,7 +40,7 @@ namespace CalleLio.Controllers
 
         [HttpGet]
         [Route("portfolio/{key}")]
-        [ResponseCache(Duration = 20, VaryByQueryKeys = new[] { "key" })]
+        [ResponseCache(Duration = Constants.CacheDuration, VaryByQueryKeys = new[] { "key" })]
         public async Task<IActionResult> Details(string key)
         {
             if (string.IsNullOrEmpty(key))

@@ -1,3 +1,4 @@
+using CalleLio.Utilities;
 using Microsoft.AspNetCore.Mvc;
 
 namespace CalleLio.Controllers
@@ -13,63 +14,63 @@ namespace CalleLio.Controllers
         /// controller/action route, so renaming an action does not change its address.
         /// </summary>
         [HttpGet("/services")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult Index()
         {
             return View();
         }
 
         [HttpGet("/services/software-development")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult SoftwareDevelopment()
         {
             return View();
         }
 
         [HttpGet("/services/application-development")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult ApplicationDevelopment()
         {
             return View();
         }
 
         [HttpGet("/services/application-maintenance")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult ApplicationMaintenance()
         {
             return View();
         }
 
         [HttpGet("/services/application-modernization")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult ApplicationModernization()
         {
             return View();
         }
 
         [HttpGet("/services/testing-and-quality-assurance")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult TestingAndQa()
         {
             return View();
         }
 
         [HttpGet("/services/business-analysis")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult BusinessAnalysis()
         {
             return View();
         }
 
         [HttpGet("/services/ui-and-ux")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult UiAndUx()
         {
             return View();
         }
 
         [HttpGet("/services/dev-ops")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult DevOps()
         {
             return View();
@@ -80,56 +81,56 @@ namespace CalleLio.Controllers
         /// the action name, not the URL.
         /// </summary>
         [HttpGet("/services/artificial-intelligence-and-machine-learning")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult AiAndMl()
         {
             return View();
         }
 
         [HttpGet("/services/augmented-reality-and-virtual-reality")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult ArAndVr()
         {
             return View();
         }
 
         [HttpGet("/services/cloud-solution")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult CloudSolution()
         {
             return View();
         }
 
         [HttpGet("/services/internet-of-things")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult IoT()
         {
             return View();
         }
 
         [HttpGet("/services/data-management")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult DataManagement()
         {
             return View();
         }
 
         [HttpGet("/services/it-strategy-and-consulting")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult ItStrategyAndConsulting()
         {
             return View();
         }
 
         [HttpGet("/services/it-security")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult ItSecurity()
         {
             return View();
         }
 
         [HttpGet("/services/it-staff-augmentation")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult ItStaffAugmentation()
         {
             return View();

@@ -1,3 +1,4 @@
+using CalleLio.Utilities;
 using Microsoft.AspNetCore.Mvc;
 
 namespace CalleLio.Controllers
@@ -9,42 +10,42 @@ namespace CalleLio.Controllers
     public class WhyUsController : Controller
     {
         [HttpGet("/why-us")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult Index()
         {
             return View();
         }
 
         [HttpGet("/why-us/we-listen")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult WeListen()
         {
             return View();
         }
 
         [HttpGet("/why-us/we-know-technology")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult WeKnowTechnology()
         {
             return View();
         }
 
         [HttpGet("/why-us/highly-dedicated")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult HighlyDedicated()
         {
             return View();
         }
 
         [HttpGet("/why-us/fairly-priced")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult FairlyPriced()
         {
             return View();
         }
 
         [HttpGet("/why-us/honest-delivery")]
-        [ResponseCache(Duration = 20)]
+        [ResponseCache(Duration = Constants.CacheDuration)]
         public IActionResult HonestDelivery()
         {
             return View();
