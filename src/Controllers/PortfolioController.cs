@@ -32,7 +32,7 @@ namespace CalleLio.Controllers
             // Null means the data file is missing or unreadable as JSON; both show the 404 view.
             if (portfolios == null)
             {
-                return View("404");
+                return View(Constants.ViewError404);
             }
 
             return View(portfolios);
@@ -45,13 +45,13 @@ namespace CalleLio.Controllers
         {
             if (string.IsNullOrEmpty(key))
             {
-                return View("404");
+                return View(Constants.ViewError404);
             }
 
             var portfolios = await GetPortfoliosAsync();
             if (portfolios == null)
             {
-                return View("404");
+                return View(Constants.ViewError404);
             }
 
             // SingleOrDefault throws if two projects share the same Id, so Ids in the data file
@@ -59,7 +59,7 @@ namespace CalleLio.Controllers
             var portfolio = portfolios.SingleOrDefault(x => x.Id == key);
             if (portfolio == null)
             {
-                return View("404");
+                return View(Constants.ViewError404);
             }
 
             int total = portfolios.Count;
@@ -81,7 +81,7 @@ namespace CalleLio.Controllers
         {
             // The raw JSON text is cached, not the list, so each request deserializes a fresh list
             // and setting PrevUrl and NextUrl never alters a shared object.
-            string data = CacheHelper.GetItem(_memoryCache, "PortfolioData");
+            string data = CacheHelper.GetItem(_memoryCache, Constants.CacheKeys.PortfolioData);
             if (data == null)
             {
                 string path = $"{_environment.WebRootPath}{Path.DirectorySeparatorChar}data{Path.DirectorySeparatorChar}portfolio.json";
@@ -93,7 +93,7 @@ namespace CalleLio.Controllers
                 }
 
                 data = await System.IO.File.ReadAllTextAsync(path);
-                CacheHelper.SetItem(_memoryCache, "PortfolioData", data);
+                CacheHelper.SetItem(_memoryCache, Constants.CacheKeys.PortfolioData, data);
             }
 
             List<PortfolioModel> portfolios;
