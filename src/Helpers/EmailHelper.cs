@@ -13,8 +13,7 @@ namespace CalleLio.Helpers {
             // sending. An empty SendGridHost keeps SendGrid's own host.
             var host = string.IsNullOrEmpty (AppSettings.SendGridHost) ? null : AppSettings.SendGridHost;
             var client = new SendGridClient (AppSettings.SendGridKey, host);
-            var response = await client.SendEmailAsync (message);
-            return response;
+            return await client.SendEmailAsync (message);
         }
 
         /// <summary>
@@ -27,8 +26,7 @@ namespace CalleLio.Helpers {
             message.AddTo (email);
             message.Subject = subject;
             message.HtmlContent = mailBody;
-            var response = await SendAsync (message);           
-            return response;
+            return await SendAsync (message);
         }
 
     }

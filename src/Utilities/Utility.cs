@@ -33,7 +33,7 @@ namespace CalleLio.Utilities {
         public static async Task WriteLogAsync (string basePath, string message) {
             var logDirectory = $"{basePath}{Path.DirectorySeparatorChar}logs{Path.DirectorySeparatorChar}";
             if (!Directory.Exists (logDirectory)) {
-                Directory.CreateDirectory (logDirectory).Create ();
+                Directory.CreateDirectory (logDirectory);
             }
             // The date is formatted MMddyyyy, so 5 March 2024 writes log_03052024.txt; removing
             // "/" guards against cultures whose date format inserts separators.
